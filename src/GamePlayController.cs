@@ -55,6 +55,7 @@ public class GamePlayController : MonoBehaviour {
         Chances = 6;
         isSuccess = false;
 		isFailed = false;
+		IsRedialShow = false;
 		MainPlayer = GameObject.FindGameObjectWithTag ("Player");
 		parkingSign = GameObject.Find ("ParkingLevelComplete");
         RedialImage.SetActive (false);
@@ -214,9 +215,9 @@ public class GamePlayController : MonoBehaviour {
 			}
 		} else {
 			if (MainPlayer.GetComponent<Rigidbody> ().isKinematic) {
-				// Unpausing must not unfreeze a failed car or one riding a rotating platform,
-				// which keeps it kinematic on purpose.
-				if (!isFailed && !RotatingPlatform.IsRotatingPlatform) {
+				// Unpausing must not unfreeze a failed car, a parked one or one riding a rotating
+				// platform, which keeps it kinematic on purpose.
+				if (!isFailed && !IsRedialShow && !RotatingPlatform.IsRotatingPlatform) {
 					MainPlayer.GetComponent<Rigidbody> ().isKinematic = false;
 				}
 			}
