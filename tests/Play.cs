@@ -4,6 +4,7 @@ using AudienceNetwork;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.Advertisements;
+using Xunit;
 
 // The engine stand-in is one world, so tests take turns.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -52,6 +53,20 @@ public abstract class Play
 
     protected static void Trigger(Component target, GameObject other) => target.gameObject.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
     protected static void Collide(Component target, GameObject other) => target.gameObject.SendMessage("OnCollisionEnter", new Collision(other));
+
+    protected static void Near(Vector3 expected, Vector3 actual) => Assert.True(Vector3.Distance(expected, actual) < 0.01f, $"{actual} is not {expected}");
+
+    /// <summary>Where (0, 0, -10) is after turning that many degrees about the y axis through the origin.</summary>
+    protected static Vector3 Orbit(double degrees) =>
+        new Vector3(-10 * (float)Math.Sin(degrees * Math.PI / 180), 0, -10 * (float)Math.Cos(degrees * Math.PI / 180));
+
+    /// <summary>The ad ids as adInitialize's test mode sets them; inspector values are set before Awake.</summary>
+    protected static void TestAds()
+    {
+        GameObject ads = Obj("Ads", active: false);
+        ads.AddComponent<adInitialize>().Test_ads = true;
+        ads.SetActive(true);
+    }
 
     protected static T Field<T>(object owner, string name) =>
         (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
