@@ -27,6 +27,8 @@ public class AdsManager : MonoBehaviour
 			{
 				GameObject holder = new GameObject("AdsManager");
 				DontDestroyOnLoad(holder);
+				// Holds the Audience Network banner for scenes without an AdViewScene of their own.
+				holder.AddComponent<AdViewScene>();
 				instance = holder.AddComponent<AdsManager>();
 			}
 			return instance;
@@ -94,10 +96,10 @@ public class AdsManager : MonoBehaviour
 
 	public void ShowFbBanner()
 	{
-		// The scene's AdViewScene goes with its scene; this object's own one takes over then.
+		// A scene's AdViewScene goes with its scene; this object's own one takes over then.
 		if (!AdViewScene.Instance)
 		{
-			AdViewScene.Instance = GetComponent<AdViewScene>() ?? gameObject.AddComponent<AdViewScene>();
+			AdViewScene.Instance = GetComponent<AdViewScene>();
 		}
 		AdViewScene.Instance.LoadBanner(FbBannerID);
 	}
