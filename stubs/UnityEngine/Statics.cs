@@ -44,7 +44,7 @@ namespace UnityEngine
     }
 
     public enum KeyCode { Escape, UpArrow, LeftArrow, RightArrow, F, L }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Ended }
     public enum ScreenOrientation { Portrait, LandscapeLeft }
 
     public struct Touch
