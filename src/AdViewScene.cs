@@ -213,9 +213,9 @@ public class AdViewScene : MonoBehaviour
                 break;
 
             case AdPosition.CUSTOM:
-                // Reposition the Ad view to a custom position.
-                Banner.Show(100);
-                Banner.Show(100);
+                // Reposition each loaded Ad view to a custom position.
+                if (Banner) Banner.Show(100);
+                if (Rect) Rect.Show(100);
                 currentAdViewPosition = AdPosition.CUSTOM;
                 break;
 

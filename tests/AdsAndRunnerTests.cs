@@ -54,14 +54,18 @@ public class AdsAndRunnerTests : Play
         Engine.SetScreen(1080, 1920, ScreenOrientation.Portrait);
         view.gameObject.SendMessage("OnRectTransformDimensionsChange");
         view.gameObject.SendMessage("OnRectTransformDimensionsChange");
-        Assert.Equal(new[] { "B shown at 100", "B shown at 100" }, AdView.Log.Skip(2));
+        Assert.Equal(new[] { "B shown at 100" }, AdView.Log.Skip(2));
         view.ChangePosition();
-        Assert.Equal(6, AdView.Log.Count);
+        Assert.Equal(4, AdView.Log.Count);
 
         view.LoadBannerMedium("R");
         view.HideRect();
         view.HideBanner();
-        Assert.Equal(new[] { "R loaded", "R shown at 320,270", "R disposed", "B disposed" }, AdView.Log.Skip(6));
+        Assert.Equal(new[] { "R loaded", "R shown at 320,270", "R disposed", "B disposed" }, AdView.Log.Skip(4));
+        view.LoadBannerMedium("R");
+        Engine.SetScreen(1920, 1080, ScreenOrientation.LandscapeLeft);
+        view.gameObject.SendMessage("OnRectTransformDimensionsChange");
+        Assert.Equal(new[] { "R loaded", "R shown at 320,270", "R shown at 100" }, AdView.Log.Skip(8));
         view.NextScene();
         Frames(1);
         Assert.Equal("RewardedVideoAdScene", Application.loadedLevelName);
