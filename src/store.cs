@@ -6,6 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class store : MonoBehaviour {
 	public static int i;
+	static store ins;
 	public GameObject[] cars; 
 	public GameObject[] panals;
 	public GameObject[] buyBtns;
@@ -18,7 +19,10 @@ public class store : MonoBehaviour {
     // Use this for initialization
 
     void Awake() {
-        // Kept across scene loads; each load of a scene holding this object adds another instance.
+        // Kept across scene loads; a later load of a scene holding this object replaces the kept
+        // instance, whose references point into the scene that was unloaded.
+        if (ins) Destroy(ins.gameObject);
+        ins = this;
         DontDestroyOnLoad(gameObject);
     }
 

@@ -52,6 +52,14 @@ public class StoreTests : Play
         shop.back();
         Frames(1);
         Assert.Equal(1, Application.loadedLevel);
+
+        // Coming back replaces the kept store, whose coin text went with the first visit.
+        store again = null;
+        Engine.AddScene(2, "VehicleSelection", () => again = Store());
+        Application.LoadLevel(2);
+        Frames(2);
+        Assert.False(shop);
+        Assert.Equal("150", again.score.text);
     }
 
     [Fact]

@@ -115,7 +115,7 @@ namespace UnityEngine
             if (builders.TryGetValue(name, out Action build)) build();
         }
 
-        static void Destroy(GameObject g)
+        internal static void Destroy(GameObject g)
         {
             foreach (Transform child in g.transform.children.ToArray()) Destroy(child.gameObject);
             g.destroyed = true;

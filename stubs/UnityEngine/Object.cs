@@ -37,6 +37,9 @@ namespace UnityEngine
             return copy;
         }
 
+        /// <summary>Destroys the object and its children at once, where Unity waits for the frame's end.</summary>
+        public static void Destroy(GameObject obj) => Engine.Destroy(obj);
+
         public static void DontDestroyOnLoad(Object target)
         {
             Transform t = target is GameObject g ? g.transform : ((Component)target).transform;
