@@ -20,8 +20,8 @@ public class DinoAtaacking : MonoBehaviour
             print(col.gameObject.tag);
             // Heavier mass makes the push below move the car less.
             col.gameObject.GetComponent<Rigidbody>().mass = 20;
-            // A one-off push scaled by frame time: at 60 fps about 120 * 0.0167 = 2.
-            col.gameObject.GetComponent<Rigidbody>().AddForce(transform.forward *120* Time.deltaTime);
+            // A one-off push: an impulse of 120 gives the 20-mass car 6 units a second.
+            col.gameObject.GetComponent<Rigidbody>().AddForce(transform.forward *120, ForceMode.Impulse);
             // Fails the level three scaled seconds later; fail() is looked up by name.
             Invoke("fail", 3);
         }

@@ -145,7 +145,7 @@ public class GameSceneTests : Play
         Trigger(dino, game.player);
         Rigidbody body = game.player.GetComponent<Rigidbody>();
         Assert.Equal(20, body.mass);
-        Assert.True(body.velocity.z > 0);
+        Near(new Vector3(0, 0, 6), body.velocity);
         Seconds(2.9f);
         Assert.False(game.main_[1].activeSelf);
         Seconds(0.2f);

@@ -45,10 +45,10 @@ namespace UnityEngine
         public bool useGravity = true;
         public float mass = 1;
 
-        /// <summary>Each AddForce adds force / mass here; nothing moves the body.</summary>
+        /// <summary>Each impulse adds impulse / mass here; nothing moves the body.</summary>
         public Vector3 velocity;
 
-        public void AddForce(Vector3 force) => velocity = velocity + force * (1 / mass);
+        public void AddForce(Vector3 force, ForceMode mode) => velocity = velocity + force * (1 / mass);
     }
 
     public class Animator : Behaviour

@@ -46,6 +46,7 @@ namespace UnityEngine
     public enum KeyCode { Escape, UpArrow, LeftArrow, RightArrow, F, L }
     public enum TouchPhase { Began, Moved, Ended }
     public enum ScreenOrientation { Portrait, LandscapeLeft }
+    public enum ForceMode { Impulse }
 
     public struct Touch
     {
