@@ -161,6 +161,7 @@ void Update () {
 
         // Chagning the waypoint back
    
+        StopAllCoroutines();
         sp.Pause();
 
         // The creature is already paused here. Checkpoint 0 sends it to waypoint 1 and checkpoint
@@ -170,8 +171,8 @@ void Update () {
             
             Debug.Log("dinossssssssssssssssssssssssssssssssssssssss");
             sp.GoToWaypoint(1);
-            // Each call starts its own timer. A second reset within three seconds still has the
-            // first timer resuming sp.
+            // Each call starts its own timer; StopAllCoroutines above ends the one a reset within
+            // three seconds left running.
             StartCoroutine(startdino());
 
         }

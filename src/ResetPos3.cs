@@ -96,6 +96,7 @@ public class ResetPos3 : MonoBehaviour
 
         // Chagning the waypoint back
 
+        StopAllCoroutines();
         sp.Pause();
 
         // Checkpoint 0 pairs with waypoint 4 and checkpoint 1 with waypoint 10, while sp stays

@@ -96,6 +96,7 @@ public class ResetPos5 : MonoBehaviour
 
         // Chagning the waypoint back
 
+        StopAllCoroutines();
         sp.Pause();
 
         // Both measured checkpoints send the paused creature back to waypoint 1.
@@ -104,8 +105,8 @@ public class ResetPos5 : MonoBehaviour
             Debug.Log("dinossssssssssssssssssssssssssssssssssssssss");
             sp.GoToWaypoint(1);
 
-            // Each call starts a separate timer. A reset within three seconds of another still
-            // resumes sp when the earlier timer ends.
+            // Each call starts a separate timer; StopAllCoroutines above ends the one a reset
+            // within three seconds left running.
             StartCoroutine(startdino());
 
         }

@@ -96,6 +96,7 @@ public class ResetPos6 : MonoBehaviour
 
         // Chagning the waypoint back
 
+        StopAllCoroutines();
         sp.Pause();
 
         // Checkpoint 0 pairs with waypoint 22 and checkpoint 1 with waypoint 56, while sp stays

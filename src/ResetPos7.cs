@@ -90,6 +90,7 @@ public class ResetPos7 : MonoBehaviour
 		}
 		// The path mover is paused before it jumps to a waypoint, then resumed three seconds later
 		// by startdino.
+		StopAllCoroutines();
 		sp.Pause(0f);
 		if (resetPos == 0)
 		{

@@ -84,6 +84,7 @@ public class ResetPos8 : MonoBehaviour
 				Debug.Log(resetPos);
 			}
 		}
+		StopAllCoroutines();
 		sp.Pause(0f);
 		// Marker 0 maps to waypoint 20 and marker 1 to waypoint 121; both resume the mover after
 		// three seconds.

@@ -84,6 +84,7 @@ public class ResetPos9 : MonoBehaviour
 				Debug.Log(resetPos);
 			}
 		}
+		StopAllCoroutines();
 		sp.Pause(0f);
 		// Marker 0 maps to waypoint 10 and marker 1 to waypoint 121; the mover resumes after three
 		// seconds.

@@ -187,6 +187,8 @@ namespace UnityEngine
             Advance(r);
         }
 
+        internal static void StopCoroutines(MonoBehaviour owner) => routines.RemoveAll(r => ReferenceEquals(r.owner, owner));
+
         static void Advance(Routine r)
         {
             if (!r.body.MoveNext()) { routines.Remove(r); return; }

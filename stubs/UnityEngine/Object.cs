@@ -129,6 +129,8 @@ namespace UnityEngine
         /// <summary>Runs to the first yield at once; Engine resumes it each frame.</summary>
         public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
+        public void StopAllCoroutines() => Engine.StopCoroutines(this);
+
         /// <summary>Calls the (private) method after that much scaled time.</summary>
         public void Invoke(string methodName, float time) => Engine.Invoke(this, methodName, time);
 
