@@ -34,7 +34,7 @@ public class CaptionScript : MonoBehaviour {
 			if (GetComponent<Renderer>().isVisible)
 			{
 				screenPositionV3 = MainCamera.WorldToScreenPoint ( transform.position );
-				screenPositionV2 = (Vector2) screenPositionV3;
+				screenPositionV2 = screenPositionV3;
 				// GUI y runs downward and screen points upward, so y is flipped and lifted by 6%
 				// of screen height.
 				GUI.Label(new Rect(screenPositionV2.x,Screen.height - screenPositionV2.y - (Screen.height*0.06f),(Screen.width * 0.05f),(Screen.width*0.007f)),Name, Label);

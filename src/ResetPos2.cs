@@ -18,65 +18,65 @@ public class ResetPos2 : MonoBehaviour {
         if (PlayerPrefs.GetInt("level") == 1)
         {
             sp = (splineMove)FindObjectOfType(typeof(splineMove));
-            dinos = (GameObject)GameObject.FindWithTag("Dino");
+            dinos = GameObject.FindWithTag("Dino");
         }
         else if (PlayerPrefs.GetInt("level") == 2)
         {
             sp = (splineMove)FindObjectOfType(typeof(splineMove));
-            dinos = (GameObject)GameObject.FindWithTag("Dino");
+            dinos = GameObject.FindWithTag("Dino");
 
         }
         else if (PlayerPrefs.GetInt("level") == 3)
         {
             sp = (splineMove)FindObjectOfType(typeof(splineMove));
-            dinos = (GameObject)GameObject.FindWithTag("Dino");
+            dinos = GameObject.FindWithTag("Dino");
 
         }
         else if (PlayerPrefs.GetInt("level") == 4)
         {
             sp = (splineMove)FindObjectOfType(typeof(splineMove));
-            dinos = (GameObject)GameObject.FindWithTag("Dino");
+            dinos = GameObject.FindWithTag("Dino");
 
         }
         else if (PlayerPrefs.GetInt("level") == 5)
         {
             sp = (splineMove)FindObjectOfType(typeof(splineMove));
-            dinos = (GameObject)GameObject.FindWithTag("Dino");
+            dinos = GameObject.FindWithTag("Dino");
 
 
         }
         else if (PlayerPrefs.GetInt("level") == 6)
         {
             sp = (splineMove)FindObjectOfType(typeof(splineMove));
-            dinos = (GameObject)GameObject.FindWithTag("Dino");
+            dinos = GameObject.FindWithTag("Dino");
 
 
         }
         else if (PlayerPrefs.GetInt("level") == 7)
         {
             sp = (splineMove)FindObjectOfType(typeof(splineMove));
-            dinos = (GameObject)GameObject.FindWithTag("Dino");
+            dinos = GameObject.FindWithTag("Dino");
 
 
         }
         else if (PlayerPrefs.GetInt("level") == 8)
         {
             sp = (splineMove)FindObjectOfType(typeof(splineMove));
-            dinos = (GameObject)GameObject.FindWithTag("Dino");
+            dinos = GameObject.FindWithTag("Dino");
 
 
         }
         else if (PlayerPrefs.GetInt("level") == 9)
         {
             sp = (splineMove)FindObjectOfType(typeof(splineMove));
-            dinos = (GameObject)GameObject.FindWithTag("Dino");
+            dinos = GameObject.FindWithTag("Dino");
 
 
         }
         else if (PlayerPrefs.GetInt("level") == 10)
         {
             sp = (splineMove)FindObjectOfType(typeof(splineMove));
-            dinos = (GameObject)GameObject.FindWithTag("Dino");
+            dinos = GameObject.FindWithTag("Dino");
 
 
         }

@@ -16,7 +16,7 @@ public class ResetPos3 : MonoBehaviour
     {
         // Takes the first splineMove and the first Dino-tagged object found, whatever the level.
         sp = (splineMove)FindObjectOfType(typeof(splineMove));
-        dinos = (GameObject)GameObject.FindWithTag("Dino");
+        dinos = GameObject.FindWithTag("Dino");
 
 
 
