@@ -68,9 +68,6 @@ public class GamePlayController : MonoBehaviour {
 		if (!isSuccess) {
 			if (parkingSign) 
 			{ 
-				// Computed from quaternion y components scaled by 100, not angles in degrees; it
-				// is not used below.
-				var degrees = (int)(MainPlayer.transform.rotation.y * 100) - (int)(parkingSign.transform.rotation.y * 100);
 				// Parking counts once the car's x and z are each within 0.8 of the sign, a 1.6 by
 				// 1.6 square; height is ignored.
 				if (MainPlayer.transform.position.x <= (parkingSign.transform.position.x + 0.8)) {
